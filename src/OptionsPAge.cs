@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class OptionsPAge : MonoBehaviour
+{
+	public static bool LeftHAndPlayer;
+}
