@@ -40,6 +40,7 @@ public static string In_ammo = "In_ammo";
 		{
 		
 			GameStatus = In_menu;
+			Taptocontinue = GUIItils.FindAndFit ("taptocontinue");
 			iTween.MoveTo (AirBomb.gameObject, iTween.Hash ("x", Abpos.position.x, "y", Abpos.position.y, "z", Abpos.position.z, "time", 2,"delay",1));
 			iTween.MoveTo (AirBomb2.gameObject, iTween.Hash ("x", Abpos2.position.x, "y", Abpos2.position.y, "z", Abpos2.position.z, "time", 2,"delay",3));
 			iTween.MoveTo (HeroTank.gameObject, iTween.Hash ("z", -7, "time", 7,"delay",1.5f));
