@@ -519,7 +519,7 @@ namespace UnityEngine
 
 		public static void Run (float seconds, float dt = 0.02f)
 		{
-			for (float t = 0; t < seconds - 1e-4f; t += dt)
+			for (int i = (int)MathF.Round (seconds / dt); i > 0; i--)
 				Step (dt);
 		}
 

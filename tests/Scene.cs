@@ -24,6 +24,7 @@ public abstract class Scene
 		Player_Selection.SinglePlayer = true;
 		Player_Selection.multipalyer_google = Player_Selection.AiPlayer = false;
 		LevelSelection.worldnumber = LevelSelection.selectedLevel = 1;
+		menu.GameStatus = menu.In_menu;
 	}
 }
 
