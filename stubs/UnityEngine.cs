@@ -224,6 +224,7 @@ namespace UnityEngine
 		public float x, y, z;
 		public Vector3 (float x, float y, float z = 0) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 up => new Vector3 (0, 1, 0);
+		public float this[int i] => i == 0 ? x : i == 1 ? y : z;
 		public float magnitude => MathF.Sqrt (x * x + y * y + z * z);
 		public Vector3 normalized => magnitude > 0 ? this / magnitude : this;
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
@@ -312,8 +313,7 @@ namespace UnityEngine
 				Vector3 p = c.transform.position - ray.origin, h = c.transform.localScale / 2;
 				float near = 0, far = float.MaxValue;
 				for (int i = 0; i < 3; i++) {
-					float o = i == 0 ? p.x : i == 1 ? p.y : p.z, d = i == 0 ? ray.direction.x : i == 1 ? ray.direction.y : ray.direction.z;
-					float s = MathF.Abs (i == 0 ? h.x : i == 1 ? h.y : h.z);
+					float o = p[i], d = ray.direction[i], s = MathF.Abs (h[i]);
 					if (MathF.Abs (d) < 1e-6f) {
 						if (MathF.Abs (o) > s) far = -1;
 						continue;

@@ -133,14 +133,21 @@ public class ScreenTests : Scene
 		}
 	}
 
-	[Fact]
-	public void PauseStopsTheGameAndTheOverlayContinuesRetriesShowsMoreGamesOrGoesToTheMenu ()
+	// A level paused through the controller's pause button.
+	static Level Paused ()
 	{
 		Level l = new Level ();
 		Host.Step ();
-		pauseHolder p = l.pause.GetComponent<pauseHolder> ();
 		Level.TapOn (l.controller.pause_btn);
 		Host.Run (0.1f);
+		return l;
+	}
+
+	[Fact]
+	public void PauseStopsTheGameAndTheOverlayContinuesRetriesShowsMoreGamesOrGoesToTheMenu ()
+	{
+		Level l = Paused ();
+		pauseHolder p = l.pause.GetComponent<pauseHolder> ();
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (menu.In_pause, menu.GameStatus);
 		Assert.False (l.controller.IngameHolder.activeSelf);
@@ -158,10 +165,7 @@ public class ScreenTests : Scene
 		foreach (var (button, scene) in new (System.Func<pauseHolder, GUITexture>, string)[] { (q => q.mg_btn, ""), (q => q.retry_btn, "level1_1"), (q => q.menu_btn, "player_selection") })
 		{
 			Fresh ();
-			l = new Level ();
-			Host.Step ();
-			Level.TapOn (l.controller.pause_btn);
-			Host.Run (0.1f);
+			l = Paused ();
 			Level.TapOn (button (l.pause.GetComponent<pauseHolder> ()));
 			Host.Run (0.04f);
 			Assert.Equal (scene, Application.loadedLevelName);
