@@ -49,8 +49,8 @@ public class levelComplete : MonoBehaviour {
 
 		print ((tankgun.TotalEnemies +1) + " /" + tankgun.killCount + "*" + tankgun.shootCount );
 		// Integer arithmetic, clamped to 0..100. For example, 2 enemies, 2 kills and 5 shots give
-		// (2+8)*100/(2*5) = 100.
-		acuracyy = Mathf.Clamp ((tankgun.TotalEnemies +8) *100/(tankgun.killCount * tankgun.shootCount),0,100);
+		// (2+8)*100/(2*5) = 100. With no kills or no shots the accuracy is 0.
+		acuracyy = tankgun.killCount * tankgun.shootCount == 0 ? 0 : Mathf.Clamp ((tankgun.TotalEnemies +8) *100/(tankgun.killCount * tankgun.shootCount),0,100);
 		Accuracy_txt.text ="" + acuracyy + "%" ;
 		// Accuracy must be set before this call because the third star depends on it.
 		StarsAliign ();

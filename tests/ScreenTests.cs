@@ -100,8 +100,10 @@ public class ScreenTests : Scene
 	{
 		Player_Selection.SinglePlayer = false;
 		Player_Selection.multipalyer_google = true;
-		Level l = Results (30, 1, 1);
+		// A win without firing: no shots to divide by.
+		Level l = Results (30, 1, 0);
 		levelComplete lc = l.results.GetComponent<levelComplete> ();
+		Assert.Equal ("0%", lc.Accuracy_txt.text);
 		Assert.Equal (1, PlayerPrefs.GetInt (gameEnum.TotalWins));
 		Assert.Null (GameObject.Find ("next"));
 		Assert.False (lc.retryBtn.activeSelf);
