@@ -38,7 +38,7 @@ public class wpobstacle : MonoBehaviour
 		isstart = true;
 		count = 0;
 	}
-	private void PartA()
+	private void FollowWaypoints()
 	{
 		if(isstart)
 		{
@@ -66,25 +66,25 @@ public class wpobstacle : MonoBehaviour
 			_transform.position = Vector3.MoveTowards(_transform.position, waypoints[targetwaypoint].position, Time.deltaTime * speed);   
 		}
 	}
-	void PartC()
+	void FaceTagged()
 	{
 		if(GameObject.FindGameObjectWithTag(tagNamee) != null)
 		{
-			PartE();
+			LookAtTagged();
 		}
 		else
 		{
-			PartF();
+			KeepRotation();
 		}
 	}
-	void PartE()
+	void LookAtTagged()
 	{
 		transform.LookAt (GameObject.FindGameObjectWithTag(tagNamee).transform);
 	}
-	void PartF()
+	void KeepRotation()
 	{
 	}
-	void PartD()
+	void LookAtTarget()
 	{
 		transform.LookAt (targettolook.gameObject.transform);
 	}
@@ -92,23 +92,23 @@ public class wpobstacle : MonoBehaviour
 	/// targettolook takes precedence. Otherwise it faces the first object with tagNamee. With none
 	/// found, rotation stays unchanged.
 	/// </summary>
-	void PartB() 
+	void FaceTarget() 
 	{
 		if(targettolook == null)
 		{
-			PartC();
+			FaceTagged();
 		}
 		else
 		{
-			PartD();
+			LookAtTarget();
 		}
 	}
 	void FixedUpdate()
 	{
 		if(menu.GameStatus == menu.In_game)
 		{
-			PartA();
-			PartB();
+			FollowWaypoints();
+			FaceTarget();
 		}
 	}
 	
