@@ -8,7 +8,7 @@ public class levelComplete : MonoBehaviour {
 	
 	public GameObject[] allStars;
 	public Sprite colorstar;
-	int startCount = 0;
+	int starCount = 0;
 	public TextMesh lvlScore_txt;
 	public TextMesh killCount_txt;
 	public TextMesh Accuracy_txt;
@@ -35,9 +35,8 @@ public class levelComplete : MonoBehaviour {
 			// Outside single player, reaching this screen counts as a win. There is no next or
 			// retry, so level selection takes the retry button's place.
 			PlayerPrefs.SetInt(gameEnum.TotalWins,PlayerPrefs.GetInt(gameEnum.TotalWins)+1);
-			GameObject t = GameObject.Find("next");
 			lvlselection_btn.transform.localPosition = retryBtn.transform.localPosition;
-			t.SetActive (false);
+			GameObject.Find("next").SetActive (false);
 			retryBtn.SetActive (false);
 		}
 
@@ -74,21 +73,21 @@ public class levelComplete : MonoBehaviour {
 	}
 	/// <summary>
 	/// One star is always awarded. The second is for finishing in 45 s or less, and the third for
-	/// at least 45% accuracy, so startCount ends between 1 and 3.
+	/// at least 45% accuracy, so starCount ends between 1 and 3.
 	/// </summary>
 	void StarsAliign()
 	{
-		startCount++;
+		starCount++;
 		allStars[0].GetComponent<SpriteRenderer>().sprite = colorstar;
 		if(Controller3DExample.displaySeconds <= 45 && Controller3DExample.displayMinutes < 1)
 		{
 
-			startCount++;
+			starCount++;
 			allStars[1].GetComponent<SpriteRenderer>().sprite = colorstar;
 		}
 		if(acuracyy >= 45)
 		{
-			startCount++;
+			starCount++;
 			allStars[2].GetComponent<SpriteRenderer>().sprite = colorstar;
 		}
 		if(Player_Selection.multipalyer_google)
@@ -111,9 +110,9 @@ public class levelComplete : MonoBehaviour {
 				// selectedLevel itself.
 				reward_txt.text = "" + LevelSelection.RewardAmountw1[LevelSelection.selectedLevel - 1] ;
 				// The stored star count only rises, so a weaker replay keeps the earlier best.
-				if(PlayerPrefs.GetInt(gameEnum.lvlStars_w1[LevelSelection.selectedLevel]) <= startCount)
+				if(PlayerPrefs.GetInt(gameEnum.lvlStars_w1[LevelSelection.selectedLevel]) <= starCount)
 				{
-					PlayerPrefs.SetInt(gameEnum.lvlStars_w1[LevelSelection.selectedLevel],startCount);
+					PlayerPrefs.SetInt(gameEnum.lvlStars_w1[LevelSelection.selectedLevel],starCount);
 					print ("stars for level ___ " + PlayerPrefs.GetInt(gameEnum.lvlStars_w1[LevelSelection.selectedLevel]) );
 				}
 				// A level is unlocked only when this one is at or past the unlock frontier, so
@@ -127,9 +126,9 @@ public class levelComplete : MonoBehaviour {
 				
 			case 2:
 				reward_txt.text = "" + LevelSelection.RewardAmountw2[LevelSelection.selectedLevel - 1];
-				if(PlayerPrefs.GetInt(gameEnum.lvlStars_w2[LevelSelection.selectedLevel]) <= startCount)
+				if(PlayerPrefs.GetInt(gameEnum.lvlStars_w2[LevelSelection.selectedLevel]) <= starCount)
 				{
-					PlayerPrefs.SetInt(gameEnum.lvlStars_w2[LevelSelection.selectedLevel],startCount);
+					PlayerPrefs.SetInt(gameEnum.lvlStars_w2[LevelSelection.selectedLevel],starCount);
 					
 				}
 				if(PlayerPrefs.GetInt(gameEnum.levelsunlocked_w2) <= LevelSelection.selectedLevel)
@@ -141,9 +140,9 @@ public class levelComplete : MonoBehaviour {
 				
 			case 3:
 				reward_txt.text = "" + LevelSelection.RewardAmountw3[LevelSelection.selectedLevel - 1];
-				if(PlayerPrefs.GetInt(gameEnum.lvlStars_w3[LevelSelection.selectedLevel]) <= startCount)
+				if(PlayerPrefs.GetInt(gameEnum.lvlStars_w3[LevelSelection.selectedLevel]) <= starCount)
 				{
-					PlayerPrefs.SetInt(gameEnum.lvlStars_w3[LevelSelection.selectedLevel],startCount);
+					PlayerPrefs.SetInt(gameEnum.lvlStars_w3[LevelSelection.selectedLevel],starCount);
 					
 				}
 				if(PlayerPrefs.GetInt(gameEnum.levelsunlocked_w3) <= LevelSelection.selectedLevel)
