@@ -7,7 +7,7 @@ public class oponentbullet : MonoBehaviour
 		public GameObject particleEffect1,particleEffect2;
 		public int BulletPower = 1;
 		AudioSource MyaudioSource;
-	ResuceObj nvMov_arj;
+	ResuceObj rescue;
 	int dummylifes;
 	
     void Start () 
@@ -133,8 +133,8 @@ public class oponentbullet : MonoBehaviour
 		if(oo.gameObject.tag == "rescue_vehcile")
 		{
 			tankgun.ambulancehitCount++;
-			nvMov_arj = oo.gameObject.GetComponent<ResuceObj>();
-			nvMov_arj.CollisionRescue();
+			rescue = oo.gameObject.GetComponent<ResuceObj>();
+			rescue.CollisionRescue();
 			particleEffect2.transform.parent = oo.transform;
 			particleEffect2.SetActive(true);
 			MyaudioSource.clip = Controller3DExample.mee.playBg[3];
